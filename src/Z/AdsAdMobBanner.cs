@@ -11,7 +11,7 @@ namespace Z
 				private BannerView bannerView;
 				private bool instantiated = false;
 
-				public static AdmobBanner _instance;
+				public static AdsAdMobBanner _instance;
 
 
 				private bool adLoaded = false;

@@ -1,0 +1,5 @@
+public enum GameOverState
+{
+    Success,
+    Fail
+}
