@@ -6,8 +6,8 @@ public class CraneLevel : MonoBehaviour {
 	int CurrentLevel;
 	// Use this for initialization
 	void Start () {
-		// The level is read once here, so a change to "Levels" during the scene is not seen.
-		CurrentLevel = PlayerPrefs.GetInt ("Levels");
+		// The level is read once here, so a change to "LevelNo" during the scene is not seen.
+		CurrentLevel = PlayerPrefs.GetInt ("LevelNo");
 	}
 	
 	// Update is called once per frame

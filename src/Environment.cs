@@ -31,9 +31,7 @@ public class Environment : MonoBehaviour
     /// </summary>
     public void SetEnvoinmentAccordingToLevel()
     {
-        // Reads the raw "level" key, not GameConstants.keyForLevel, so both keys must hold the
-        // same number for this to match.
-        switch (PlayerPrefs.GetInt("level"))
+        switch (PlayerPrefs.GetInt(GameConstants.keyForLevel))
         {
             case 1:
                 ChangeEnvironment(EnvironmentStates.sunnyFoggy);

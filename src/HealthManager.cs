@@ -7,11 +7,11 @@ public class HealthManager : MonoBehaviour
     public Health _PlayerHealth;
     private void OnEnable()
     {
-
+        _PlayerHealth.HealthDecreasedEvent += CheckPlayerHealth;
     }
     private void OnDisable()
     {
-        
+        _PlayerHealth.HealthDecreasedEvent -= CheckPlayerHealth;
     }
     /// <summary>
     /// Health at or below zero ends the level as failed.

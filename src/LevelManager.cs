@@ -28,6 +28,8 @@ public class LevelManager : MonoBehaviour {
     {
         Debug.Log("enabled called");
         Level.levelCompletedEvent += levelComplete;
+        LevelObject.Objective_triggered += objectiveTriggerCallBack;
+        LevelObject.Objective_Complete += ObjectiveCompletedCallBack;
     }
     void ActivateCurrentLevel()
     {
@@ -82,6 +84,8 @@ public class LevelManager : MonoBehaviour {
     void OnDisable()
     {
         Level.levelCompletedEvent -= levelComplete;
+        LevelObject.Objective_triggered -= objectiveTriggerCallBack;
+        LevelObject.Objective_Complete -= ObjectiveCompletedCallBack;
     }
 
     public GameObject getCurrentLevel()

@@ -50,12 +50,12 @@ public class MainMenuControler : MonoBehaviour
 
     public void OnRateUs()
     {
-
+        Application.OpenURL("market://details?id=" + Application.identifier);
     }
 
     public void OnMoreApps()
     {
-
+        Application.OpenURL("market://search?q=pub:" + Application.companyName);
     }
 
     public void OnNo()

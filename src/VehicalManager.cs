@@ -20,10 +20,12 @@ public class VehicalManager : MonoBehaviour
 
     public void PauseCurrentVehical()
     {
+        currentVehical.VehicleActive = false;
     }
 
     public void resumeCurrentVehical()
     {
+        currentVehical.VehicleActive = true;
     }
 
     /// <summary>
