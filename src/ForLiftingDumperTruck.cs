@@ -48,6 +48,15 @@ public class ForLiftingDumperTruck : MonoBehaviour {
 			backdown = false;
 			down = false;
 		}
+		// The window halts at its own limits while the bed may keep moving; checked after
+		// the stick sets the requests, so a held stick does not push it past them.
+		if (backWindow.transform.localEulerAngles.x > BackWindowUpLimit) {
+			
+			backup = false;
+		}
+		if (backWindow.transform.localEulerAngles.x < BackWindowDownLimit) {
+			backdown = false;
+		}
 		/////////////////////////////////////////////////////
 		if (up == true && upExceedValue == true) {
 
@@ -83,14 +92,6 @@ public class ForLiftingDumperTruck : MonoBehaviour {
 		}
 
 
-		// The window halts at its own limits while the bed may keep moving.
-		if (backWindow.transform.localEulerAngles.x > BackWindowUpLimit) {
-			
-			backup = false;
-		}
-		if (backWindow.transform.localEulerAngles.x < BackWindowDownLimit) {
-			backdown = false;
-		}
 	
 
 
