@@ -34,6 +34,7 @@ namespace UnityEngine
         {
             var source = original is Component c ? c.gameObject : (GameObject)original;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
+            copy.SetActive(source.activeSelf);
             copy.transform.position = position;
             copy.transform.rotation = rotation;
             foreach (var component in source.components.Where(x => !(x is Transform)))
@@ -80,6 +81,9 @@ namespace UnityEngine
             Engine.scene.Add(this);
             foreach (var type in components.Where(t => t != typeof(RectTransform))) AddComponent(type);
         }
+
+        /// <summary>The first active object with this name.</summary>
+        public static GameObject Find(string name) => Engine.scene.FirstOrDefault(go => go.name == name && go.activeInHierarchy);
 
         public void SetActive(bool value)
         {
