@@ -180,32 +180,24 @@ public class GameFlowTests
             environment.skydome = Obj("sky", false);
         });
         var announced = new System.Collections.Generic.List<Environment.EnvironmentStates>();
-        Action<Environment.EnvironmentStates> listen = announced.Add;
-        Environment.EnvoirnmentStateChangeEvent += listen;
-        try
-        {
-            Engine.Frame();
-            Assert.True(environment.mainLight.activeSelf && environment.skydome.activeSelf && RenderSettings.fog);
-            environment.ChangeEnvironment(Environment.EnvironmentStates.night);
-            Assert.False(environment.mainLight.activeSelf || environment.skydome.activeSelf || RenderSettings.fog);
-            environment.ChangeEnvironment(Environment.EnvironmentStates.sunny);
-            Assert.True(environment.mainLight.activeSelf && !RenderSettings.fog);
-            PlayerPrefs.SetInt(GameConstants.keyForLevel, 5);
-            environment.SetEnvoinmentAccordingToLevel();
-            Assert.False(environment.mainLight.activeSelf);
-            Assert.True(RenderSettings.fog);
-            PlayerPrefs.SetInt(GameConstants.keyForLevel, 15);
-            environment.SetEnvoinmentAccordingToLevel();
-            PlayerPrefs.SetInt(GameConstants.keyForLevel, 30);
-            environment.SetEnvoinmentAccordingToLevel();
-            Assert.Equal(new[] { Environment.EnvironmentStates.sunnyFoggy, Environment.EnvironmentStates.night, Environment.EnvironmentStates.sunny,
-                Environment.EnvironmentStates.nightFoggy, Environment.EnvironmentStates.sunnyFoggy }, announced);
-            Assert.Equal(Environment.EnvironmentStates.sunnyFoggy, Environment.CurrentEnvironment);
-        }
-        finally
-        {
-            Environment.EnvoirnmentStateChangeEvent -= listen;
-        }
+        Environment.EnvoirnmentStateChangeEvent += announced.Add;
+        Engine.Frame();
+        Assert.True(environment.mainLight.activeSelf && environment.skydome.activeSelf && RenderSettings.fog);
+        environment.ChangeEnvironment(Environment.EnvironmentStates.night);
+        Assert.False(environment.mainLight.activeSelf || environment.skydome.activeSelf || RenderSettings.fog);
+        environment.ChangeEnvironment(Environment.EnvironmentStates.sunny);
+        Assert.True(environment.mainLight.activeSelf && !RenderSettings.fog);
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, 5);
+        environment.SetEnvoinmentAccordingToLevel();
+        Assert.False(environment.mainLight.activeSelf);
+        Assert.True(RenderSettings.fog);
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, 15);
+        environment.SetEnvoinmentAccordingToLevel();
+        PlayerPrefs.SetInt(GameConstants.keyForLevel, 30);
+        environment.SetEnvoinmentAccordingToLevel();
+        Assert.Equal(new[] { Environment.EnvironmentStates.sunnyFoggy, Environment.EnvironmentStates.night, Environment.EnvironmentStates.sunny,
+            Environment.EnvironmentStates.nightFoggy, Environment.EnvironmentStates.sunnyFoggy }, announced);
+        Assert.Equal(Environment.EnvironmentStates.sunnyFoggy, Environment.CurrentEnvironment);
     }
 
     [Fact]

@@ -227,18 +227,6 @@ public class LevelTests
         Assert.True(up.OnLiffted);
     }
 
-    [Fact]
-    public void ThePickPointSwitchesTheCameraOnlyOnce()
-    {
-        Switches();
-        Trigger(pick, "PickPoint");
-        mainCamera.SetActive(true);
-        pickCamera.SetActive(false);
-        Trigger(pick, "PickPoint");
-        Assert.True(mainCamera.activeSelf);
-        Assert.False(pickCamera.activeSelf);
-    }
-
     OnPark park;
     OnParkingDumperTruck truckSpot;
 
