@@ -32,15 +32,17 @@ public class BullDozerArmControls : MonoBehaviour {
 	/// Update this instance.
 	/// </summary>
 	void Update () {
+		float lastV = v;
 		v = CnControls.CnInputManager.GetAxis("Vertical");
-		// Readings within ±0.3 count as released and stop both directions.
+		// Letting the stick back within ±0.3 stops both directions; while it rests there the hold
+		// buttons keep their requests.
 		if (v > 0.3f) {
 			DownlimitExceeded = true;
 			UpArm = true;
 		} else if (v < -0.3f) {
 			DownArm = true;
 			UplimitExceeded = true;
-		} else {
+		} else if (lastV > 0.3f || lastV < -0.3f) {
 			DownArm = false;
 			UpArm = false;
 		}

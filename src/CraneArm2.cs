@@ -76,6 +76,7 @@ public class CraneArm2 : MonoBehaviour {
 	void Update () {
 		
 
+		float lastBend = Bend, lastBucket = Bucket, lastRotate = Rotate, lastElevet = Elevet;
          Bend = CnControls.CnInputManager.GetAxis ("VerticalBend");
 		Bucket = CnControls.CnInputManager.GetAxis ("VerticalBucket");
 		Rotate = CnControls.CnInputManager.GetAxis ("VerticalRotate");
@@ -85,14 +86,15 @@ public class CraneArm2 : MonoBehaviour {
 
 		
 		// The dead zone is ±0.2. Pushing one way re-permits the opposite way, which a limit may
-		// have blocked.
+		// have blocked. Letting a stick back into the dead zone ends its requests; while it rests
+		// there the hold buttons keep theirs.
 		if (Bend > 0.2f) {
 			DownlimitExceeded2 = true;
 			UpArm2 = true;
 		} else if (Bend < -0.2f) {
 			UplimitExceeded2 = true;
 			DownArm2 = true;
-		} else {
+		} else if (lastBend > 0.2f || lastBend < -0.2f) {
 			UpArm2 = false;
 			DownArm2 = false;
 		}
@@ -102,7 +104,7 @@ public class CraneArm2 : MonoBehaviour {
 		} else if (Bucket < -0.2f) {
 			UplimitExceeded1 = true;
 			DownArm1 = true;
-		} else {
+		} else if (lastBucket > 0.2f || lastBucket < -0.2f) {
 			UpArm1 = false;
 			DownArm1 = false;
 		}
@@ -113,7 +115,7 @@ public class CraneArm2 : MonoBehaviour {
 		} else if (Elevet < -0.2f) {
 			UplimitExceeded3 = true;
 			DownArm3 = true;
-		} else {
+		} else if (lastElevet > 0.2f || lastElevet < -0.2f) {
 			UpArm3 = false;
 			DownArm3 = false;
 		}
@@ -122,7 +124,7 @@ public class CraneArm2 : MonoBehaviour {
 			RightRotationMainBody = true;
 		} else if (Rotate < -0.2f) {
 			LeftRotationMainBody = true;
-		} else {
+		} else if (lastRotate > 0.2f || lastRotate < -0.2f) {
 			RightRotationMainBody = false;
 			LeftRotationMainBody=false;
 		}

@@ -31,6 +31,7 @@ public class ForLiftingDumperTruck : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
+		float lastV = v;
 		v = CnControls.CnInputManager.GetAxis ("Vertical");
 		if (v > 0.2f) {
 			downExceedValue = true;
@@ -42,7 +43,7 @@ public class ForLiftingDumperTruck : MonoBehaviour {
 			upExceedValue = true;
 			down = true;
 		} 
-		else {
+		else if (lastV > 0.2f || lastV < -0.2f) {
 			backup = false;
 			up = false;
 			backdown = false;

@@ -28,8 +28,9 @@ public class LifterLiftingScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-        // Stick input overrides the button flags every frame, so a zero axis cancels any held
-        // button.
+        // Stick input overrides the button flags while it is pushed; letting it go cancels the
+        // requests, and a resting stick leaves them to the hold buttons.
+        float lastV = v;
         v = CnControls.CnInputManager.GetAxis("Vertical");
         if (v > 0)
         {
@@ -43,7 +44,7 @@ public class LifterLiftingScript : MonoBehaviour {
             UpArm = false;
             UplimitExceeded = true;
             DownArm = true;
-        }else
+        }else if (lastV != 0)
         {
             UpArm = false;
             DownArm = false;

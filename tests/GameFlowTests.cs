@@ -62,14 +62,9 @@ public class GameFlowTests
         Load(() =>
         {
             PlayerPrefs.SetInt(GameConstants.keyForLevel, storedLevel);
-            manager = Add<GamePlayManager>();
-            manager._SuccessDialouge = Obj("success", false);
-            manager._FailDialouge = Obj("fail", false);
-            clock = manager.gameObject.AddComponent<GameTime>();
-            clock.timeText = clock.gameObject.AddComponent<Text>();
+            manager = Game();
+            clock = manager._GameTime;
             clock.timeBar = new GameObject("bar", typeof(RectTransform), typeof(Image)).GetComponent<Image>();
-            clock._gamePlayManager = manager;
-            manager._GameTime = clock;
         });
         Engine.Frame();
     }
@@ -124,12 +119,7 @@ public class GameFlowTests
             var player = Obj("player");
             health = player.AddComponent<Health>();
             player.AddComponent<BodyCollision>()._health = health;
-            manager = Add<GamePlayManager>();
-            manager._SuccessDialouge = Obj("success", false);
-            manager._FailDialouge = Obj("fail", false);
-            manager._GameTime = Add<GameTime>();
-            manager._GameTime._gamePlayManager = manager;
-            manager._GameTime.timeText = manager._GameTime.gameObject.AddComponent<Text>();
+            manager = Game();
             healthManager = Add<HealthManager>();
             healthManager._GamePlayManager = manager;
             healthManager._PlayerHealth = health;

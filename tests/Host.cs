@@ -47,5 +47,17 @@ static class Host
         target.gameObject.SendMessage("OnCollisionEnter", new Collision(other, new Vector3(speed, 0, 0)));
     }
 
+    /// <summary>A GamePlayManager with its dialogs and level clock.</summary>
+    public static GamePlayManager Game()
+    {
+        var manager = Add<GamePlayManager>();
+        manager._SuccessDialouge = Obj("success", false);
+        manager._FailDialouge = Obj("fail", false);
+        manager._GameTime = manager.gameObject.AddComponent<GameTime>();
+        manager._GameTime.timeText = manager.gameObject.AddComponent<UnityEngine.UI.Text>();
+        manager._GameTime._gamePlayManager = manager;
+        return manager;
+    }
+
     public static float Pitch(GameObject go) => go.transform.localEulerAngles.x;
 }

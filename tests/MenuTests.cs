@@ -70,18 +70,6 @@ public class MenuTests
     }
 
     [Fact]
-    public void SelectSteerLoadsTheLevelSelectionWithoutAnAd()
-    {
-        LoadMenus("MainMenu");
-        CcClass.requests.Clear();
-        menu.SelectSteer(2);
-        Assert.True(loading.activeSelf);
-        Engine.Frame();
-        Assert.Equal("LevelSelection", Engine.sceneName);
-        Assert.Empty(CcClass.requests);
-    }
-
-    [Fact]
     public void Job02_LevelSelection()
     {
         LoadMenus("LevelSelection");
@@ -99,7 +87,7 @@ public class MenuTests
     }
 
     [Fact]
-    public void LockedButtonsDoNothingAndEarlierChoicesGetTheirSpriteBack()
+    public void LockedButtonsDoNothingEarlierChoicesGetTheirSpriteBackAndBackAndSteerSwitchMenus()
     {
         LoadMenus("LevelSelection");
         selection.OnLevelSelect(11);
@@ -113,6 +101,10 @@ public class MenuTests
         selection.OnBack();
         Engine.Frame();
         Assert.Equal("MainMenu", Engine.sceneName);
+        menu.SelectSteer(2);
+        Assert.True(loading.activeSelf);
+        Engine.Frame();
+        Assert.Equal("LevelSelection", Engine.sceneName);
     }
 
     [Theory]

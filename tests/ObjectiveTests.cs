@@ -49,12 +49,7 @@ public class ObjectiveTests
             levels.failDialouge = Obj("fail", false);
             levels.SuccessDialouge = Obj("success", false);
             levels.vmgr = vehicles;
-            levels._GamePlayManager = Add<GamePlayManager>();
-            levels._GamePlayManager._SuccessDialouge = Obj("success", false);
-            levels._GamePlayManager._FailDialouge = Obj("fail", false);
-            levels._GamePlayManager._GameTime = Add<GameTime>();
-            levels._GamePlayManager._GameTime.timeText = levels._GamePlayManager._GameTime.gameObject.AddComponent<Text>();
-            levels._GamePlayManager._GameTime._gamePlayManager = levels._GamePlayManager;
+            levels._GamePlayManager = Game();
             for (int i = 1; i <= 10; i++) Obj("level " + i, true, levels.gameObject).AddComponent<LinkedLevels>();
             var tenth = levels.transform.GetChild(9).gameObject;
             areas = new[] { Obj("Area 1"), Obj("Area 2") };

@@ -53,6 +53,16 @@ public class VehicleTests
         CnInputManager.SetAxis("VerticalRotate", 1);
         Engine.Frames(10);
         Assert.Equal(10, arms.MainBody.transform.localEulerAngles.y, 3);
+        CnInputManager.SetAxis("VerticalRotate", 0);
+        Engine.Frame();
+        arms.OnPushArm2RotationDown();
+        arms.OnPushMainBodyRotationLeft();
+        Engine.Frames(4);
+        arms.OnReleaseArm2RotationDown();
+        arms.OnReleaseMainBodyRotationLeft();
+        Engine.Frames(4);
+        Assert.Equal(343, Pitch(arms.gameObject), 3);
+        Assert.Equal(6, arms.MainBody.transform.localEulerAngles.y, 3);
     }
 
     [Fact]
@@ -90,6 +100,11 @@ public class VehicleTests
         var blade = Bulldozer();
         Assert.Equal(356, Push("Vertical", -1, blade.BullDozer), 3);
         Assert.Equal(329, Push("Vertical", 1, blade.BullDozer), 3);
+        blade.OnPushBullDozerArmDown();
+        Engine.Frames(3);
+        blade.OnReleaseBullDozerArmDown();
+        Engine.Frames(3);
+        Assert.Equal(332, Pitch(blade.BullDozer), 3);
     }
 
     [Fact]
@@ -122,6 +137,11 @@ public class VehicleTests
         Assert.InRange(Pitch(bed.backWindow), 350, 360);
         Assert.InRange(Push("Vertical", -1, bed.gameObject), 0, 1);
         Assert.InRange(Pitch(bed.backWindow), 0, 10);
+        bed.OnPushUp();
+        Engine.Frames(3);
+        bed.OnReleaseUp();
+        Engine.Frames(3);
+        Assert.InRange(Pitch(bed.gameObject), 357, 359);
     }
 
     [Fact]
@@ -146,5 +166,12 @@ public class VehicleTests
         Assert.Equal(11, Height(), 3);
         Engine.Frames(5);
         Assert.Equal(11, Height(), 3);
+        CnInputManager.SetAxis("Vertical", 0);
+        Engine.Frame();
+        lifter.OnPushlifterDown();
+        Engine.Frames(3);
+        lifter.OnReleaselifterDown();
+        Engine.Frames(3);
+        Assert.Equal(8, Height(), 3);
     }
 }
