@@ -94,6 +94,7 @@ static class Program
         Step("The player presses Next.");
         ui.OnNext();
         WaitFor(() => Engine.sceneName == "LevelSelection", "the level selection again");
+        Step("The level selection is loaded again.");
     }
 
     static void Step(string text) => Console.WriteLine("> " + text);
