@@ -21,6 +21,7 @@ public class LifterLiftingScript : MonoBehaviour {
     // Use this for initialization
     void Start () {
 		DownOneTime = true;
+		UpOneTime = true;
 		UplimitExceeded = true;
 		DownlimitExceeded = true;
         v = 0;

@@ -158,20 +158,20 @@ public class VehicleTests
             lifter.Lifter.transform.localPosition = new Vector3(0, 5, 0);
         });
         float Height() => lifter.Lifter.transform.localPosition.y;
-        CnInputManager.SetAxis("Vertical", -1);
-        Engine.Frames(10);
-        Assert.Equal(-1, Height(), 3);
         CnInputManager.SetAxis("Vertical", 1);
+        Engine.Frames(10);
+        Assert.Equal(11, Height(), 3);
+        CnInputManager.SetAxis("Vertical", -1);
         Engine.Frames(20);
-        Assert.Equal(11, Height(), 3);
+        Assert.Equal(-1, Height(), 3);
         Engine.Frames(5);
-        Assert.Equal(11, Height(), 3);
+        Assert.Equal(-1, Height(), 3);
         CnInputManager.SetAxis("Vertical", 0);
         Engine.Frame();
-        lifter.OnPushlifterDown();
+        lifter.OnPushlifterUp();
         Engine.Frames(3);
-        lifter.OnReleaselifterDown();
+        lifter.OnReleaselifterUp();
         Engine.Frames(3);
-        Assert.Equal(8, Height(), 3);
+        Assert.Equal(2, Height(), 3);
     }
 }
