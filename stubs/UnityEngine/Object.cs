@@ -32,7 +32,7 @@ namespace UnityEngine
         /// <summary>Copies a GameObject with its components, named like Unity's "(Clone)".</summary>
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
-            var source = original is Component c ? c.gameObject : (GameObject)original;
+            var source = (GameObject)original;
             var copy = new GameObject(source.name + "(Clone)") { tag = source.tag };
             copy.SetActive(source.activeSelf);
             copy.transform.position = position;
@@ -45,7 +45,7 @@ namespace UnityEngine
                 copy.components.Add(clone);
                 Engine.Refresh(clone);
             }
-            return original is Component ? copy.components.First(x => x.GetType() == original.GetType()) : copy;
+            return copy;
         }
 
         /// <summary>Destroys the object at the end of the frame; null is ignored.</summary>
