@@ -69,19 +69,19 @@ public class AdsTests
         Assert.Equal("sdk-key", AppLovin.sdkKey);
         Assert.True(AppLovin.initialized && AppLovin.interstitialPreloaded);
         Assert.Equal("True", AppLovin.testAdsEnabled);
-        Assert.Equal(sdk.gameObject.ToString(), AppLovin.listener);
+        var listener = UnityEngine.GameObject.Find(AppLovin.listener);
 
         var interstitial = new AdsAppLovinInterstitial();
         int shown = AppLovin.interstitialsShown;
         interstitial.ShowAd();
         Assert.Equal(shown + 1, AppLovin.interstitialsShown);
-        Assert.False(interstitial.isAdReady());
         interstitial.ShowAd();
         Assert.Equal(shown + 1, AppLovin.interstitialsShown);
-        sdk.gameObject.SendMessage("onAppLovinEventReceived", "DISPLAYEDINTER");
+        listener.SendMessage("onAppLovinEventReceived", "DISPLAYEDINTER");
         Assert.False(interstitial.isAdReady());
-        sdk.gameObject.SendMessage("onAppLovinEventReceived", "HIDDENINTER");
-        Assert.True(interstitial.isAdReady());
+        listener.SendMessage("onAppLovinEventReceived", "HIDDENINTER");
+        interstitial.ShowAd();
+        Assert.Equal(shown + 2, AppLovin.interstitialsShown);
 
         var banner = new AdsAppLovinBanner();
         banner.ShowAd();

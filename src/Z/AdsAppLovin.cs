@@ -51,7 +51,7 @@ namespace Z
 						// The SDK takes this flag as a string, "True" or "False".
 						AppLovin.SetTestAdsEnabled (m_enableTestMode.ToString ());
 						// SET THE CALLBACK UNITY GAME OBJECT
-						AppLovin.SetUnityAdListener (this.gameObject.ToString ());
+						AppLovin.SetUnityAdListener (this.gameObject.name);
 
 				}
 
