@@ -56,9 +56,8 @@ public class GameTime : MonoBehaviour
         {
             levelTimeRemaining -= Time.deltaTime;
         }
-        // Checked every frame even while paused, so a non-positive remaining time calls GameOver
-        // again on each frame.
-        if (levelTimeRemaining <= 0)
+        // Checked only while the clock runs; GameOver stops it, so the game ends once.
+        if (timeEnabled && levelTimeRemaining <= 0)
         {
             timeEnabled = false;
             _gamePlayManager.GameOver(GameOverState.Fail);
@@ -86,7 +85,7 @@ public class GameTime : MonoBehaviour
     /// </summary>
     int FractionalPart(double n)
     {
-        var frac = n.ToString("#.##",   (IFormatProvider)CultureInfo.InvariantCulture);
+        var frac = n.ToString("0.00",   (IFormatProvider)CultureInfo.InvariantCulture);
         return int.Parse(frac.Substring(frac.IndexOf(".") + 1));
     }
     void calculateTimeValeus()

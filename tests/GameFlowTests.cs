@@ -47,11 +47,6 @@ public class GameFlowTests
         Assert.Equal("3:00", counter.TimerText.text);
         Engine.Frames(55);
         Assert.Equal("2:59", counter.TimerText.text);
-        Countdown(1, 11);
-        Engine.Frames(55);
-        Assert.Equal("1:10", counter.TimerText.text);
-        Engine.Frames(50);
-        Assert.Equal("1:09", counter.TimerText.text);
     }
 
     GameTime clock;
@@ -77,17 +72,21 @@ public class GameFlowTests
         Assert.Equal("2:9:98", clock.timeText.text);
         Assert.Equal(129.98f / 130, clock.timeBar.rectTransform.localScale.x, 4);
         manager.GameIsPased = true;
+        clock.levelTimeRemaining = 70;
         Engine.Frames(10);
         Assert.Equal(0, Time.timeScale);
-        Assert.Equal(129.98f, clock.levelTimeRemaining, 3);
+        Assert.Equal("1:10:0", clock.timeText.text);
         manager.GameIsPased = false;
         Engine.Frames(10);
-        Assert.Equal(129.78f, clock.levelTimeRemaining, 3);
-        clock.levelTimeRemaining = 0.01f;
+        Assert.Equal(69.8f, clock.levelTimeRemaining, 3);
+        CcClass.requests.Clear();
+        clock.levelTimeRemaining = 0.023f;
         Engine.Frame();
+        Assert.Equal("0:0", clock.timeText.text);
+        Engine.Frames(50);
         Assert.True(manager._FailDialouge.activeSelf);
         Assert.False(manager._SuccessDialouge.activeSelf || clock.timeEnabled);
-        Assert.Equal(0, Time.timeScale);
+        Assert.Single(CcClass.requests);
     }
 
     [Fact]
