@@ -52,6 +52,11 @@ public class BullDozerArmControls : MonoBehaviour {
 			BullDozer.transform.Rotate (Vector3.left * (Time.deltaTime * speed));
 		
 		}
+		if (DownArm == true && DownlimitExceeded == true) 
+		{
+			BullDozer.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
+		
+		}
 		// localEulerAngles.x always reads 0 to 360, so this compares the wrapped angle.
 		if (BullDozer.transform.localEulerAngles.x < LimitForArmUp) {
 			
@@ -60,11 +65,6 @@ public class BullDozerArmControls : MonoBehaviour {
 		
 		}
 
-		if (DownArm == true && DownlimitExceeded == true) 
-		{
-			BullDozer.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
-		
-		}
 		if (BullDozer.transform.localEulerAngles.x > LimitForArmDown) {
 			DownArm = false;
 			DownlimitExceeded = false;

@@ -137,6 +137,11 @@ public class CraneArm2 : MonoBehaviour {
 
 		}
 	
+		if (DownArm2 == true && DownlimitExceeded2 == true) {
+
+			gameObject.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
+
+		}
 		// The 2-degree margin keeps the up stop from tripping right at the down limit. With
 		// LimitForArm2Down 5 and LimitForArm2Up 340, raising halts once x reads between 7 and 340.
 		if (gameObject.transform.localEulerAngles.x > (LimitForArm2Down+2f) && gameObject.transform.localEulerAngles.x < LimitForArm2Up) {
@@ -147,11 +152,6 @@ public class CraneArm2 : MonoBehaviour {
 
 	
 
-		if (DownArm2 == true && DownlimitExceeded2 == true) {
-
-			gameObject.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
-
-		}
 
       
 
@@ -174,6 +174,11 @@ public class CraneArm2 : MonoBehaviour {
 
 		}
 
+		if (DownArm1 == true && DownlimitExceeded1 == true) {
+
+			arm1.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
+
+		}
 		// This is the same rule as arm2, with arm1's limits: the band starts 2 degrees above
 		// LimitForArm1Down.
 		if (arm1.transform.localEulerAngles.x > (LimitForArm1Down+2f) && arm1.transform.localEulerAngles.x < LimitForArm1Up) {
@@ -186,11 +191,6 @@ public class CraneArm2 : MonoBehaviour {
 
 
 
-		if (DownArm1 == true && DownlimitExceeded1 == true) {
-
-			arm1.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
-
-		}
 
 
 
@@ -212,6 +212,11 @@ public class CraneArm2 : MonoBehaviour {
 
 
 		}
+		if (DownArm3 == true && DownlimitExceeded3 == true) {
+
+			arm3.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
+
+		}
 		// Arm3's up stop uses a fixed 35 as its lower bound, not LimitForArm3Down plus 2.
 		if (arm3.transform.localEulerAngles.x > 35f && arm3.transform.localEulerAngles.x < LimitForArm3Up) {
 			
@@ -223,11 +228,6 @@ public class CraneArm2 : MonoBehaviour {
 			
 
 
-		if (DownArm3 == true && DownlimitExceeded3 == true) {
-
-			arm3.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
-
-		}
 			
 
 

@@ -71,13 +71,6 @@ public class ForLiftingDumperTruck : MonoBehaviour {
 			gameObject.transform.Rotate (Vector3.left * (Time.deltaTime * speed));
 
 		}
-		// Raising lowers x through the 0/360 wrap, so the bed stops once x falls below 320, about
-		// 40 degrees of tilt. The lower bound of 10 keeps near-rest readings out.
-		if (gameObject.transform.localEulerAngles.x > 10 && gameObject.transform.localEulerAngles.x < 320) {
-			upExceedValue = false;
-
-		}
-
 		if (down == true && downExceedValue == true) {
 			if (backdown == true) {
 				backWindow.transform.Rotate (Vector3.right * (Time.deltaTime * speed + 1));
@@ -86,6 +79,13 @@ public class ForLiftingDumperTruck : MonoBehaviour {
 			gameObject.transform.Rotate (Vector3.right * (Time.deltaTime * speed));
 
 		}
+		// Raising lowers x through the 0/360 wrap, so the bed stops once x falls below 320, about
+		// 40 degrees of tilt. The lower bound of 10 keeps near-rest readings out.
+		if (gameObject.transform.localEulerAngles.x > 10 && gameObject.transform.localEulerAngles.x < 320) {
+			upExceedValue = false;
+
+		}
+
 
 		// Lowering raises x back past 360 to 0; it stops once x reads under 1.
 		if (gameObject.transform.localEulerAngles.x < 1 ) {

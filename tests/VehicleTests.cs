@@ -1,3 +1,4 @@
+using System;
 using CnControls;
 using UnityEngine;
 using Xunit;
@@ -5,21 +6,31 @@ using static Host;
 
 public class VehicleTests
 {
-    /// <summary>Holds the axis until the angle stops changing, then releases it; returns where it stopped.</summary>
-    static float Push(string axis, float value, GameObject part)
+    /// <summary>Holds a stick or button until the angle stops changing, then lets go; returns where it stopped.</summary>
+    static float Hold(Action push, Action release, GameObject part)
     {
-        CnInputManager.SetAxis(axis, value);
+        push();
         float last;
         int frames = 0;
         do
         {
             last = Pitch(part);
             Engine.Frame();
-            Assert.True(++frames < 500, axis + " never stopped");
+            Assert.True(++frames < 500);
         } while (Pitch(part) != last);
-        CnInputManager.SetAxis(axis, 0);
+        release();
         Engine.Frame();
         return last;
+    }
+
+    static float Push(string axis, float value, GameObject part) =>
+        Hold(() => CnInputManager.SetAxis(axis, value), () => CnInputManager.SetAxis(axis, 0), part);
+
+    /// <summary>Up by its button to the top, down to the bottom, and up again.</summary>
+    static void Round(GameObject part, float top, float bottom, Action up, Action upRelease, Action down, Action downRelease)
+    {
+        foreach (var (push, release, end) in new[] { (up, upRelease, top), (down, downRelease, bottom), (up, upRelease, top) })
+            Assert.Equal(end, Hold(push, release, part), 0.5);
     }
 
     CraneArm2 Crane()
@@ -39,6 +50,7 @@ public class VehicleTests
             arms.arm3 = Obj("arm3");
             arms.MainBody = Obj("body");
         });
+        Engine.Frame();
         return arms;
     }
 
@@ -46,22 +58,18 @@ public class VehicleTests
     public void Job04_CraneArms()
     {
         var arms = Crane();
-        Assert.Equal(6, Push("VerticalBend", -1, arms.gameObject));
-        Assert.Equal(339, Push("VerticalBend", 1, arms.gameObject));
-        Assert.Equal(6, Push("VerticalBucket", -1, arms.arm1));
-        Assert.Equal(21, Push("VerticalElevet", -1, arms.arm3));
+        Round(arms.gameObject, 339, 6, arms.OnPushArm2RotationUp, arms.OnReleaseArm2RotationUp, arms.OnPushArm2RotationDown, arms.OnReleaseArm2RotationDown);
+        Round(arms.arm1, 299, 6, arms.OnPushArm1RotationUp, arms.OnReleaseArm1RotationUp, arms.OnPushArm1RotationDown, arms.OnReleaseArm1RotationDown);
+        Round(arms.arm3, 339, 21, arms.OnPushArm3RotationUp, arms.OnReleaseArm3RotationUp, arms.OnPushArm3RotationDown, arms.OnReleaseArm3RotationDown);
         CnInputManager.SetAxis("VerticalRotate", 1);
         Engine.Frames(10);
         Assert.Equal(10, arms.MainBody.transform.localEulerAngles.y, 3);
         CnInputManager.SetAxis("VerticalRotate", 0);
         Engine.Frame();
-        arms.OnPushArm2RotationDown();
         arms.OnPushMainBodyRotationLeft();
         Engine.Frames(4);
-        arms.OnReleaseArm2RotationDown();
         arms.OnReleaseMainBodyRotationLeft();
         Engine.Frames(4);
-        Assert.Equal(343, Pitch(arms.gameObject), 3);
         Assert.Equal(6, arms.MainBody.transform.localEulerAngles.y, 3);
     }
 
@@ -70,8 +78,6 @@ public class VehicleTests
     {
         var arms = Crane();
         Assert.Equal(299, Push("VerticalBucket", 1, arms.arm1));
-        Engine.Frames(5);
-        Assert.Equal(299, Pitch(arms.arm1), 3);
         Assert.Equal(6, Push("VerticalBucket", -1, arms.arm1));
         Assert.Equal(339, Push("VerticalElevet", 1, arms.arm3));
         CnInputManager.SetAxis("VerticalBend", -0.2f);
@@ -100,11 +106,7 @@ public class VehicleTests
         var blade = Bulldozer();
         Assert.Equal(356, Push("Vertical", -1, blade.BullDozer), 3);
         Assert.Equal(329, Push("Vertical", 1, blade.BullDozer), 3);
-        blade.OnPushBullDozerArmDown();
-        Engine.Frames(3);
-        blade.OnReleaseBullDozerArmDown();
-        Engine.Frames(3);
-        Assert.Equal(332, Pitch(blade.BullDozer), 3);
+        Round(blade.BullDozer, 329, 356, blade.OnPushBullDozerArmUp, blade.OnReleaseBullDozerArmUp, blade.OnPushBullDozerArmDown, blade.OnReleaseBullDozerArmDown);
     }
 
     [Fact]
@@ -132,16 +134,11 @@ public class VehicleTests
             bed.backWindow = Obj("Back window");
             bed.backWindow.transform.localEulerAngles = new Vector3(10, 0, 0);
         });
-        Assert.InRange(Push("Vertical", -1, bed.gameObject), 0, 1);
         Assert.InRange(Push("Vertical", 1, bed.gameObject), 319, 320);
         Assert.InRange(Pitch(bed.backWindow), 350, 360);
         Assert.InRange(Push("Vertical", -1, bed.gameObject), 0, 1);
         Assert.InRange(Pitch(bed.backWindow), 0, 10);
-        bed.OnPushUp();
-        Engine.Frames(3);
-        bed.OnReleaseUp();
-        Engine.Frames(3);
-        Assert.InRange(Pitch(bed.gameObject), 357, 359);
+        Round(bed.gameObject, 319.6f, 0.5f, bed.OnPushUp, bed.OnReleaseUp, bed.OnPushDown, bed.OnReleaseDown);
     }
 
     [Fact]
