@@ -35,9 +35,6 @@ public class LevelManager : MonoBehaviour {
     {
         int currentLevelIndex = PlayerPrefs.GetInt(GameConstants.keyForLevel,1);
         Debug.Log("activating level number:" + currentLevelIndex);
-        // Overrides the saved value, so level 10 is always loaded; this needs at least ten
-        // children.
-        currentLevelIndex = 10;
         currentLevel = levels[currentLevelIndex - 1];
         currentLevel.SetActive(true);
     }

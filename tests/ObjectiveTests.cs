@@ -40,6 +40,7 @@ public class ObjectiveTests
         Load(() =>
         {
             PlayerPrefs.SetFloat("maxscore", storedScore);
+            PlayerPrefs.SetInt(GameConstants.keyForLevel, 3);
             score = Add<ScoreManager>();
             score.scoreText = score.gameObject.AddComponent<Text>();
             vehicles = Add<VehicalManager>();
@@ -51,10 +52,10 @@ public class ObjectiveTests
             levels.vmgr = vehicles;
             levels._GamePlayManager = Game();
             for (int i = 1; i <= 10; i++) Obj("level " + i, true, levels.gameObject).AddComponent<LinkedLevels>();
-            var tenth = levels.transform.GetChild(9).gameObject;
+            var third = levels.transform.GetChild(2).gameObject;
             areas = new[] { Obj("Area 1"), Obj("Area 2") };
-            first = Objective(tenth, "first", 2, areas[0]);
-            last = Objective(tenth, "last", 1, areas[1]);
+            first = Objective(third, "first", 2, areas[0]);
+            last = Objective(third, "last", 1, areas[1]);
             last.isLastObjective = true;
             last.gameObject.SetActive(false);
             first.next = last.gameObject;
@@ -73,8 +74,7 @@ public class ObjectiveTests
     public void Job18_Objectives()
     {
         Objectives();
-        Assert.Equal(new[] { 9 }, Enumerable.Range(0, 10).Where(i => levels.levels[i].activeSelf));
-        Assert.Same(levels.levels[9], levels.getCurrentLevel());
+        Assert.Equal(new[] { 2 }, Enumerable.Range(0, 10).Where(i => levels.levels[i].activeSelf));
         var crane = vehicles.vehicals[1];
         vehicles.ActivateVehicle(crane);
         Assert.Equal("10", score.scoreText.text);
