@@ -37,9 +37,11 @@ namespace Z
 				{
 						base.Init ();
 
-						// The same id is used on both platforms; m_iosGameId is stored but never
-						// read here.
+#if UNITY_IOS
+						string adUnitId = m_iosGameId;
+#else
 						string adUnitId = m_androidGameId;
+#endif
 
 						// The banner is created here and must exist before ShowAd or HideAd touch
 						// bannerView.

@@ -33,7 +33,11 @@ namespace Z
 				{
 						base.Init ();
 
+#if UNITY_IOS
+						string adUnitId = m_iosGameId;
+#else
 						string adUnitId = m_androidGameId;
+#endif
 
 
 						print ("[AdsAdMobInterstitial]-> instantiateInterstitital ()-ID:" + adUnitId);

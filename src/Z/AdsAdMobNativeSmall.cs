@@ -40,7 +40,11 @@ namespace Z
 				{
 						base.Init ();
 						
+#if UNITY_IOS
+						string adUnitId = m_iosGameId;
+#else
 						string adUnitId = m_androidGameId;
+#endif
 
 
 						// Size is 280 by 80 units, anchored bottom right.
