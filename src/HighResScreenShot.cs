@@ -55,6 +55,7 @@ public class HighResScreenShot : MonoBehaviour
             RenderTexture.active = null; // added to avoid errors
             Destroy(rt);
             byte[] bytes = screenShot.EncodeToPNG();
+            Destroy(screenShot);
             // Named by the second, so two shots in the same second overwrite each other.
             string filename = ScreenShotName(resWidth, resHeight);
             System.IO.File.WriteAllBytes(filename, bytes);
