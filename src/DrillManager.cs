@@ -68,7 +68,7 @@ if(Other.gameObject.tag=="CarneStone"&&IsDrilling)
 
 
 	Singleton<Z.ZAudioManager>.Instance.PlaySound(_Drilling);
-	GameObject _partical=Instantiate(_particalPrefab,_particalSpawn_pos.transform.position,_particalSpawn_pos.transform.rotation)as GameObject;
+	Instantiate(_particalPrefab,_particalSpawn_pos.transform.position,_particalSpawn_pos.transform.rotation);
 
 
 Other.gameObject.SetActive(false);

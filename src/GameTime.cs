@@ -1,4 +1,3 @@
-using System;
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
@@ -85,7 +84,7 @@ public class GameTime : MonoBehaviour
     /// </summary>
     int FractionalPart(double n)
     {
-        var frac = n.ToString("0.00",   (IFormatProvider)CultureInfo.InvariantCulture);
+        var frac = n.ToString("0.00", CultureInfo.InvariantCulture);
         return int.Parse(frac.Substring(frac.IndexOf(".") + 1));
     }
     void calculateTimeValeus()
