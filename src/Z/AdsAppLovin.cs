@@ -32,14 +32,8 @@ namespace Z
 			
 						print ("[AdAppLovin] Init ()");
 			
-						string appKey = null;
-
 						// The Android id field doubles as the SDK key on every platform.
-						appKey = m_androidGameId;
-
-			
-
-						AppLovin.SetSdkKey (appKey);
+						AppLovin.SetSdkKey (m_androidGameId);
 			
 						AppLovin.InitializeSdk ();
 			
