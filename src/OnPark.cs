@@ -9,15 +9,15 @@ public class OnPark : MonoBehaviour {
     public GameObject camera,MainCamera, target, image;
     public GameObject CraneConroller,CraneUiConroller,CraneUiConroller2;
     public GameObject Crane, resetPosition;
-    bool flag, OtherCheck;
+    bool isParking, isParked;
     // Use this for initialization
     void Start () {
-        flag = OtherCheck = false;
+        isParking = isParked = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-        if (flag)
+        if (isParking)
         {
             // The fill grows per frame rather than per second, so 0.02 takes about 50 frames to
             // full.
@@ -26,14 +26,14 @@ public class OnPark : MonoBehaviour {
 
         if (image.GetComponent<Image>().fillAmount>=1)
         {
-            OtherCheck = true;
+            isParked = true;
             image.SetActive(false);
-            flag = false;
+            isParking = false;
         }
         
-        // OtherCheck never goes back to false, so this block runs every frame after parking. It
+        // isParked never goes back to false, so this block runs every frame after parking. It
         // keeps snapping the crane to resetPosition.
-        if (OtherCheck)
+        if (isParked)
         {
             MainCamera.SetActive(false);
             camera.SetActive(true);
@@ -54,7 +54,7 @@ public class OnPark : MonoBehaviour {
     {
         if (obj.gameObject.name == "frontCollider")
         {
-            flag = true;
+            isParking = true;
             image.SetActive(true);
         }
     }
@@ -67,7 +67,7 @@ public class OnPark : MonoBehaviour {
         {
             MainCamera.SetActive(true);
             camera.SetActive(false);
-            flag = false;
+            isParking = false;
             image.GetComponent<Image>().fillAmount = 0;
             image.SetActive(false);
         }

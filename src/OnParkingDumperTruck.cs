@@ -6,32 +6,32 @@ using UnityEngine.UI;
 /// </summary>
 public class OnParkingDumperTruck : MonoBehaviour {
     public GameObject image,camera ,MainCamera,target, TruckConroller;
-    bool flag,OtherCheck;
+    bool isParking,isParked;
     public GameObject TruckUiConroller;
 	
     // Use this for initialization
     void Start () {
-        flag = false;
-        OtherCheck = false;
+        isParking = false;
+        isParked = false;
 	}
 	
 	// Update is called once per frame
 	void Update () {
-	    if (flag)
+	    if (isParking)
         {
             image.GetComponent<Image>().fillAmount += 0.02f;
         }
 
-        // At about 50 frames of fill the state latches. OtherCheck then stays true and this block
+        // At about 50 frames of fill the state latches. isParked then stays true and this block
         // keeps applying every frame.
         if(image.GetComponent<Image>().fillAmount>=1)
         {
-            OtherCheck = true;
+            isParked = true;
             image.SetActive(false);
-            flag = false;
+            isParking = false;
         }
 
-        if (OtherCheck)
+        if (isParked)
         {
             TruckUiConroller.SetActive(false);
             TruckConroller.SetActive(true);
@@ -47,7 +47,7 @@ public class OnParkingDumperTruck : MonoBehaviour {
         print(obj.gameObject.name);
         if (obj.gameObject.name == "Body_LOD0" || obj.gameObject.name=="dumper truck (1)")
         {
-            flag = true;
+            isParking = true;
             image.SetActive(true);
         }
     }
@@ -57,7 +57,7 @@ public class OnParkingDumperTruck : MonoBehaviour {
     void OnTriggerExit()
     {
 
-            flag = false;
+            isParking = false;
             image.SetActive(false);
         image.GetComponent<Image>().fillAmount = 0;
         

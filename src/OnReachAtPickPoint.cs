@@ -11,10 +11,10 @@ public class OnReachAtPickPoint : MonoBehaviour {
     int CurrentLevel;
     public GameObject Arrow;
     public GameObject CamPosition;
-    bool flag;
+    bool awaitingPickPoint;
 	// Use this for initialization
 	void Start () {
-        flag = true;
+        awaitingPickPoint = true;
         MainCamera.GetComponent<VehicleCamera>().height = 2.9f;
         MainCamera.GetComponent<VehicleCamera>().distance = 5.4f;
         MainCamera.GetComponent<VehicleCamera>().Angle = 18.3f;
@@ -30,13 +30,13 @@ public class OnReachAtPickPoint : MonoBehaviour {
     void OnTriggerEnter(Collider obj)
     {
         print(obj.gameObject.name + "??OnReachAtPickPoint??");
-        // flag makes the camera switch happen once only.
-        if (flag)
+        // awaitingPickPoint makes the camera switch happen once only.
+        if (awaitingPickPoint)
         {
             if (obj.gameObject.name == "PickPoint")
             {
 
-                flag = false;
+                awaitingPickPoint = false;
                 MainCamera.gameObject.SetActive(false);
 
 
